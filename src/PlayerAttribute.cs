@@ -1,0 +1,4 @@
+//玩家属性，随UserData一起保存
+public class PlayerAttribute
+{
+}
