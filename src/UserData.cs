@@ -4,7 +4,7 @@ using System.Collections.Generic;
 
 public class UserLevelsInfo
 {
-    public List<UserLevelInfo> passed_levels;
+    public List<UserLevelInfo> passed_levels = new List<UserLevelInfo>();
 
     public bool ExistsLevelId(int level_id)
     {
@@ -30,7 +30,7 @@ public class UserLevelsInfo
 public class UserLevelInfo
 {
     public int level_id;
-    public List<UserSubLevelInfo> passed_sub_levels;
+    public List<UserSubLevelInfo> passed_sub_levels = new List<UserSubLevelInfo>();
 
     public bool ExistsSubLevelId(int sub_level_id)
     {
