@@ -25,6 +25,12 @@ public class MMPurchase : MonoBehaviour
     // Use this for initialization
     void Start()
     {
+        paycode_list = new Hashtable();
+        foreach (DictionaryEntry de in MoneyGoldConfig.Instance.money_gold_list)
+        {
+            MoneyGold money_gold = (MoneyGold)de.Value;
+            paycode_list.Add(money_gold.id, money_gold.product_id);
+        }
     }
 	
     // Update is called once per frame
