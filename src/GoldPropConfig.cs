@@ -1,6 +1,7 @@
 using UnityEngine;
 using System.Collections;
 using System;
+using System.Globalization;
 
 using System.Xml;
 using System.Xml.XPath;
@@ -48,7 +49,7 @@ public class GoldPropConfig
             GoldProp gold_prop = new GoldProp();
             gold_prop.prop_id = int.Parse(node.Attributes["PropId"].Value);
             gold_prop.max_level = int.Parse(node.Attributes["MaxLevel"].Value);
-            gold_prop.max_ratio = Single.Parse(node.Attributes["MaxRatio"].Value);
+            gold_prop.max_ratio = Single.Parse(node.Attributes["MaxRatio"].Value, CultureInfo.InvariantCulture);
             gold_prop.name = node.Attributes["Name"].Value.ToString();
             gold_prop.unit = node.Attributes["Unit"].Value.ToString();
             gold_prop.prop_levels = new Hashtable();
@@ -58,7 +59,7 @@ public class GoldPropConfig
                 PropLevel prop_level = new PropLevel();
                 prop_level.level = int.Parse(item.Attributes["Level"].Value);
                 prop_level.cost = int.Parse(item.Attributes["Cost"].Value);
-                prop_level.ratio = Single.Parse(item.Attributes["Ratio"].Value);
+                prop_level.ratio = Single.Parse(item.Attributes["Ratio"].Value, CultureInfo.InvariantCulture);
                 gold_prop.prop_levels.Add(prop_level.level, prop_level);
             }
             gold_prop_list.Add(gold_prop.prop_id, gold_prop);

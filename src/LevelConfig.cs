@@ -1,6 +1,7 @@
 using UnityEngine;
 using System.Collections;
 using System;
+using System.Globalization;
 
 using System.Xml;
 using System.Xml.XPath;
@@ -63,7 +64,7 @@ public class LevelConfig {
 			level.level_name = node.Attributes["Name"].Value.ToString();
 			level.sub_level_num = node.ChildNodes.Count;
 			level.sub_levels = new Hashtable();
-			level.wave_interval = Single.Parse(node.Attributes["WaveInterval"].Value);
+			level.wave_interval = Single.Parse(node.Attributes["WaveInterval"].Value, CultureInfo.InvariantCulture);
 			for(int j=0; j<node.ChildNodes.Count; j++)
 			{
 				XmlNode sub_node = (XmlNode)node.ChildNodes.Item(j);
@@ -72,7 +73,7 @@ public class LevelConfig {
 				sub_level.sub_level_name = sub_node.Attributes["Name"].Value.ToString();
 				sub_level.npc_num = int.Parse(sub_node.Attributes["NpcNum"].Value);
 				sub_level.wave_num = int.Parse(sub_node.Attributes["WaveNum"].Value);
-				sub_level.wave_interval = Single.Parse(sub_node.Attributes["WaveInterval"].Value);
+				sub_level.wave_interval = Single.Parse(sub_node.Attributes["WaveInterval"].Value, CultureInfo.InvariantCulture);
                 sub_level.npcs = new Hashtable();
                 
                 //NPC信息
@@ -81,8 +82,8 @@ public class LevelConfig {
                     XmlNode item = (XmlNode)sub_node.ChildNodes.Item(m);
                     NpcInfo npc = new NpcInfo();
                     npc.npc_id = int.Parse(item.Attributes["NpcId"].Value);
-                    npc.blood = Single.Parse(item.Attributes["Blood"].Value);
-                    npc.damage = Single.Parse(item.Attributes["Damage"].Value);
+                    npc.blood = Single.Parse(item.Attributes["Blood"].Value, CultureInfo.InvariantCulture);
+                    npc.damage = Single.Parse(item.Attributes["Damage"].Value, CultureInfo.InvariantCulture);
                     npc.num = int.Parse(item.Attributes["Num"].Value);
                     npc.boss = int.Parse(item.Attributes["Boss"].Value);
                     sub_level.npcs.Add(npc.npc_id, npc);

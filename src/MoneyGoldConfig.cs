@@ -1,6 +1,7 @@
 using UnityEngine;
 using System.Collections;
 using System;
+using System.Globalization;
 using System.Linq;
 
 using System.Xml;
@@ -50,10 +51,10 @@ public class MoneyGoldConfig
             money_gold.id = int.Parse(node.Attributes["Id"].Value);
             money_gold.name = node.Attributes["Name"].Value.ToString();
             money_gold.gold = int.Parse(node.Attributes["Gold"].Value);
-            money_gold.money = Double.Parse(node.Attributes["Money"].Value);
+            money_gold.money = Double.Parse(node.Attributes["Money"].Value, CultureInfo.InvariantCulture);
             money_gold.money_unit = node.Attributes["MoneyUnit"].Value.ToString();
             money_gold.gold_unit = node.Attributes["GoldUnit"].Value.ToString();
-            money_gold.usd = Double.Parse(node.Attributes["USD"].Value);
+            money_gold.usd = Double.Parse(node.Attributes["USD"].Value, CultureInfo.InvariantCulture);
             money_gold.product_id = node.Attributes["ProductId"].Value.ToString();
             money_gold.desc = node.Attributes["Desc"].Value.ToString();
             money_gold_list.Add(money_gold.id, money_gold);

@@ -1,6 +1,7 @@
 using UnityEngine;
 using System.Collections;
 using System;
+using System.Globalization;
 
 using System.Xml;
 using System.Xml.XPath;
@@ -46,7 +47,7 @@ public class MoneyPropConfig
 			money_prop.name = node.Attributes["Name"].Value.ToString();
 			money_prop.desc = node.Attributes["Desc"].Value.ToString();
 			money_prop.num = int.Parse(node.Attributes["Num"].Value);
-			money_prop.ratio = Single.Parse(node.Attributes["Ratio"].Value);
+			money_prop.ratio = Single.Parse(node.Attributes["Ratio"].Value, CultureInfo.InvariantCulture);
 			money_prop.cost = int.Parse(node.Attributes["Cost"].Value);
 			money_prop.unit = node.Attributes["Unit"].Value.ToString();
 			money_prop_list.Add(money_prop.item_id, money_prop);

@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.Collections;
 using Xunit;
 
@@ -58,6 +59,25 @@ public class ConfigTests
         Assert.Equal(10, MoneyGoldConfig.Instance.getMoneyGoldByProductId("30000010").id);
         Assert.Null(MoneyGoldConfig.Instance.getMoneyGoldByMoneyCode(7));
         Assert.Null(MoneyGoldConfig.Instance.getMoneyGoldByProductId("40000001"));
+    }
+
+    [Fact]
+    public void DecimalsReadTheSameOnACommaLocale()
+    {
+        CultureInfo culture = CultureInfo.CurrentCulture;
+        CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+        try
+        {
+            Game.Start();
+        }
+        finally
+        {
+            CultureInfo.CurrentCulture = culture;
+        }
+        Assert.Equal(4.5f, LevelConfig.Instance.getSubLevel(1, 2).wave_interval);
+        Assert.Equal(1.4f, GoldPropConfig.Instance.GetGoldPropByPropAndLevel(2, 2).ratio);
+        Assert.Equal(1.5f, MoneyPropConfig.Instance.getMoneyPropByPropId(12).ratio);
+        Assert.Equal(0.3, MoneyGoldConfig.Instance.getMoneyGoldByItemId(2).usd);
     }
 
     [Fact]
