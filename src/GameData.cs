@@ -104,8 +104,8 @@ public class GameData
 	public void ReadUserData()
 	{
 		string fileName = Utils.getDataPath () + "/UserData.xml";
-		FileStream fs = new FileStream(fileName, FileMode.Open, FileAccess.Read);
-        StreamReader reader = new StreamReader(fs);
+		using FileStream fs = new FileStream(fileName, FileMode.Open, FileAccess.Read);
+        using StreamReader reader = new StreamReader(fs);
         string data = reader.ReadToEnd();
         UserData.Instance = (UserData)DeserializeObject(data);
 
