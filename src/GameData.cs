@@ -41,7 +41,6 @@ public class GameData
 		XmlTextWriter xmlTextWriter=new XmlTextWriter(memoryStream,Encoding.UTF8); 
 		//将XmlTextWriter与给定对象序列化 
 		xs.Serialize(xmlTextWriter,pObject); 
-		memoryStream=(MemoryStream)xmlTextWriter.BaseStream; 
 		
 		XmlizedString=UTF8ByteArrayToString(memoryStream.ToArray()); 
 		return XmlizedString; 

@@ -45,7 +45,7 @@ public class GoldPropConfig
         gold_prop_list = new Hashtable();
         for (int i = 0; i < root.ChildNodes.Count; i++)
         {
-            XmlNode node = (XmlNode)root.ChildNodes.Item(i);
+            XmlNode node = root.ChildNodes.Item(i);
             GoldProp gold_prop = new GoldProp();
             gold_prop.prop_id = int.Parse(node.Attributes["PropId"].Value);
             gold_prop.max_level = int.Parse(node.Attributes["MaxLevel"].Value);
@@ -55,7 +55,7 @@ public class GoldPropConfig
             gold_prop.prop_levels = new Hashtable();
             for (int j = 0; j < node.ChildNodes.Count; j++)
             {
-                XmlNode item = (XmlNode)node.ChildNodes.Item(j);
+                XmlNode item = node.ChildNodes.Item(j);
                 PropLevel prop_level = new PropLevel();
                 prop_level.level = int.Parse(item.Attributes["Level"].Value);
                 prop_level.cost = int.Parse(item.Attributes["Cost"].Value);

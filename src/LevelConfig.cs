@@ -58,7 +58,7 @@ public class LevelConfig {
         levels_num = root.ChildNodes.Count;
 		levels = new Hashtable ();
 		for (int i=0; i<root.ChildNodes.Count; i++) {
-			XmlNode node = (XmlNode)root.ChildNodes.Item(i);
+			XmlNode node = root.ChildNodes.Item(i);
 			LevelInfo level = new LevelInfo();
 			level.level_id = int.Parse(node.Attributes["LevelId"].Value);
 			level.level_name = node.Attributes["Name"].Value.ToString();
@@ -67,7 +67,7 @@ public class LevelConfig {
 			level.wave_interval = Single.Parse(node.Attributes["WaveInterval"].Value, CultureInfo.InvariantCulture);
 			for(int j=0; j<node.ChildNodes.Count; j++)
 			{
-				XmlNode sub_node = (XmlNode)node.ChildNodes.Item(j);
+				XmlNode sub_node = node.ChildNodes.Item(j);
 				SubLevelInfo sub_level = new SubLevelInfo();
 				sub_level.sub_level_id = int.Parse(sub_node.Attributes["SubLevelId"].Value);
 				sub_level.sub_level_name = sub_node.Attributes["Name"].Value.ToString();
@@ -79,7 +79,7 @@ public class LevelConfig {
                 //NPC信息
                 for (int m = 0; m < sub_node.ChildNodes.Count; m++)
                 {
-                    XmlNode item = (XmlNode)sub_node.ChildNodes.Item(m);
+                    XmlNode item = sub_node.ChildNodes.Item(m);
                     NpcInfo npc = new NpcInfo();
                     npc.npc_id = int.Parse(item.Attributes["NpcId"].Value);
                     npc.blood = Single.Parse(item.Attributes["Blood"].Value, CultureInfo.InvariantCulture);

@@ -45,7 +45,7 @@ public class MoneyGoldConfig
         money_gold_list = new Hashtable();
         for (int i = 0; i < root.ChildNodes.Count; i++)
         {
-            XmlNode node = (XmlNode)root.ChildNodes.Item(i);
+            XmlNode node = root.ChildNodes.Item(i);
             MoneyGold money_gold = new MoneyGold();
            //装载xml节点封装到类中
             money_gold.id = int.Parse(node.Attributes["Id"].Value);

@@ -40,7 +40,7 @@ public class MoneyPropConfig
 		XmlNode root = xmlDoc.ChildNodes.Item(1);
 		money_prop_list = new Hashtable();
 		for (int i = 0; i < root.ChildNodes.Count; i++) {
-			XmlNode node = (XmlNode)root.ChildNodes.Item(i);
+			XmlNode node = root.ChildNodes.Item(i);
 			MoneyProp money_prop = new MoneyProp();
 			money_prop.item_id = int.Parse(node.Attributes["ItemId"].Value);
 			money_prop.prop_id = int.Parse(node.Attributes["PropId"].Value);

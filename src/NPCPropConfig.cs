@@ -42,13 +42,13 @@ public class NpcPropConfig
         npc_prop_list = new Hashtable();
         for (int i = 0; i < root.ChildNodes.Count; i++)
         {
-            XmlNode node = (XmlNode)root.ChildNodes.Item(i);
+            XmlNode node = root.ChildNodes.Item(i);
             NpcProp npc_prop = new NpcProp();
             npc_prop.npc_id = int.Parse(node.Attributes["NpcId"].Value);
             npc_prop.prop_list = new List<Prop>();
             for (int j = 0; j < node.ChildNodes.Count; j++)
             {
-                XmlNode item = (XmlNode)node.ChildNodes.Item(j);
+                XmlNode item = node.ChildNodes.Item(j);
                 Prop prop = new Prop();
                 prop.prop_id = int.Parse(item.Attributes["PropId"].Value);
                 prop.name = item.Attributes["Name"].Value.ToString();
