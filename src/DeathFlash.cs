@@ -3,7 +3,6 @@ using UnityEngine;
 public class DeathFlash : MonoBehaviour
 {
     public UISprite deadthSprite;
-    private float deathFlash1;
 
     void Update()
     {
@@ -15,9 +14,7 @@ public class DeathFlash : MonoBehaviour
             }
             else if (PlayerManager.playerHP < 20)
             {
-                deathFlash1 = Mathf.PingPong(Time.time * 3, 1); 
-
-                deadthSprite.alpha = deathFlash1;
+                deadthSprite.alpha = Mathf.PingPong(Time.time * 3, 1);
             }
             else
             {

@@ -19,21 +19,18 @@ public class GameData
 	private string UTF8ByteArrayToString(Byte[] characters)
 	{    
 		System.Text.UTF8Encoding encoding=new System.Text.UTF8Encoding(); 
-		string constructedString=encoding.GetString(characters); 
-		return (constructedString); 
+		return encoding.GetString(characters); 
 	} 
 	
 	private Byte[] StringToUTF8ByteArray(string pXmlString) 
 	{ 
 		var encoding=new UTF8Encoding(); 
-		var byteArray=encoding.GetBytes(pXmlString); 
-		return byteArray; 
+		return encoding.GetBytes(pXmlString); 
 	} 
 	
 	// xmlSerializer позволяет экземпляру класса сохраняться в виде XML-документа 
 	private string SerializeObject(object pObject) 
 	{ 
-		string XmlizedString=null; 
 		MemoryStream memoryStream=new MemoryStream(); 
 
 		XmlSerializer xs=new XmlSerializer(typeof(UserData)); 
@@ -42,8 +39,7 @@ public class GameData
 		//将XmlTextWriter与给定对象序列化 
 		xs.Serialize(xmlTextWriter,pObject); 
 		
-		XmlizedString=UTF8ByteArrayToString(memoryStream.ToArray()); 
-		return XmlizedString; 
+		return UTF8ByteArrayToString(memoryStream.ToArray()); 
 	} 
 	
 	/// <summary> 

@@ -70,18 +70,15 @@ public class GoldPropConfig
     //根据道具ID和等级来查询该配置项
     public PropLevel GetGoldPropByPropAndLevel(int prop_id, int level)
     {
-        PropLevel pro_level = new PropLevel();
         if (gold_prop_list[prop_id] != null)
         {
-            GoldProp gold_prop = new GoldProp();
-            gold_prop = (GoldProp)gold_prop_list[prop_id];
+            GoldProp gold_prop = (GoldProp)gold_prop_list[prop_id];
             //查找对应等级的配置项
             if(gold_prop.prop_levels != null)
             {
                 if (gold_prop.prop_levels[level] != null)
                 {
-                    pro_level = (PropLevel)gold_prop.prop_levels[level];
-                    return pro_level;
+                    return (PropLevel)gold_prop.prop_levels[level];
                 }
             }
         }

@@ -55,9 +55,7 @@ public class MMPurchase : MonoBehaviour
             string[] param_array = str.Split(new char[] { ':' });
             paycode_hash.Add(param_array[0], param_array[1]);
         }
-        object paycode_obj = paycode_hash["Paycode"];
-        string paycode = paycode_obj.ToString();
-        string product_id = paycode;
+        string product_id = paycode_hash["Paycode"].ToString();
         print("product_id = " + product_id); //传入的参数
         MoneyGold money_gold = MoneyGoldConfig.Instance.getMoneyGoldByProductId(product_id); // 购买物品的相关信息
 		

@@ -63,9 +63,8 @@ public class NpcPropConfig
 
     //根据死亡的npc_id,按比例随机决定掉落的道具
     public Prop RandomNpcProp(int npc_id) {
-		NpcProp npc_prop = new NpcProp ();
 		if(npc_prop_list[npc_id] != null){
-			npc_prop = (NpcProp)npc_prop_list [npc_id];
+			NpcProp npc_prop = (NpcProp)npc_prop_list [npc_id];
 			
 			int ratios = 0;
 			foreach (Prop mp in npc_prop.prop_list) {

@@ -248,15 +248,13 @@ public class UserData
     public UserProp SubUserProp(int prop_id, int num)
     {
 
-        UserProp new_user_prop = new UserProp();
         for (int i = 0; i < user_props_list.Count; i++)
         {
 
             if (user_props_list[i].prop_id == prop_id && user_props_list[i].num >= num)
             {
                 user_props_list[i].num -= num;
-                new_user_prop = user_props_list[i];
-                return new_user_prop;
+                return user_props_list[i];
             }
         }
         return null;
