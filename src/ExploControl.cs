@@ -35,10 +35,10 @@ public class ExploControl : MonoBehaviour {
 	}
 	
 	//等待指定的时间来开始播放下一段闪屏特效
-	IEnumerator InstantiateDelayed (ExplosionPart go)
+	IEnumerator InstantiateDelayed (ExplosionPart part)
 	{
-		yield return new WaitForSeconds (go.delay);
-		Instantiate (go.gameObject, transform.position + Vector3.up * go.yOffset, Quaternion.identity);
+		yield return new WaitForSeconds (part.delay);
+		Instantiate (part.gameObject, transform.position + Vector3.up * part.yOffset, Quaternion.identity);
 	}
 	
 }

@@ -7,16 +7,16 @@ public class Ground : MonoBehaviour {
 	// Use this for initialization
 	void  Start () {
 
-		int rand = (GameLevel.current_level_id - 1) % 4;
-	        renderer.material = mats[rand];
+		int mat_index = (GameLevel.current_level_id - 1) % 4;
+	        renderer.material = mats[mat_index];
 
 	}
 
     void Awake() { 
 
-        int rand = (GameLevel.current_level_id - 1) % 4;
+        int mat_index = (GameLevel.current_level_id - 1) % 4;
 
-        renderer.material = mats[rand];
+        renderer.material = mats[mat_index];
 
     }
 	

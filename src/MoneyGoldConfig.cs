@@ -69,10 +69,10 @@ public class MoneyGoldConfig
     }
 
     //根据购买物品的费用，取得获取物品的相关信息
-    public MoneyGold getMoneyGoldByMoneyCode(int moneycode) {
+    public MoneyGold getMoneyGoldByMoneyCode(int money) {
         foreach (DictionaryEntry de in money_gold_list) {
             MoneyGold money_gold = (MoneyGold)de.Value;
-            if (moneycode == money_gold.money) {
+            if (money == money_gold.money) {
                 return money_gold;
             }
         }

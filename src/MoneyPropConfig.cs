@@ -81,8 +81,8 @@ public class MoneyPropConfig
 	}
 
 	public MoneyProp getMoneyPropByPropName(string name){
-		int item_id = StringToPropId(name);
-		return getMoneyPropByPropId (item_id);
+		int prop_id = StringToPropId(name);
+		return getMoneyPropByPropId (prop_id);
 	}
 
 }

@@ -67,17 +67,17 @@ public class NpcPropConfig
 			NpcProp npc_prop = (NpcProp)npc_prop_list [npc_id];
 			
 			int ratios = 0;
-			foreach (Prop mp in npc_prop.prop_list) {
-				ratios += mp.ratio;
+			foreach (Prop prop in npc_prop.prop_list) {
+				ratios += prop.ratio;
 			}
 			
 			int random_ratio = UnityEngine.Random.Range(0,ratios);
 			
-			foreach (Prop mp in npc_prop.prop_list) {
-				if((random_ratio - mp.ratio) < 0){
-					return mp;
+			foreach (Prop prop in npc_prop.prop_list) {
+				if((random_ratio - prop.ratio) < 0){
+					return prop;
 				}else{
-					random_ratio -= mp.ratio;
+					random_ratio -= prop.ratio;
 				}
 			}
 		}

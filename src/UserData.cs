@@ -8,9 +8,9 @@ public class UserLevelsInfo
 
     public bool ExistsLevelId(int level_id)
     {
-        foreach (UserLevelInfo ts in passed_levels)
+        foreach (UserLevelInfo ul in passed_levels)
         {
-            if (ts.level_id == level_id)
+            if (ul.level_id == level_id)
             {
                 return true;
             }
