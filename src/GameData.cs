@@ -105,8 +105,6 @@ public class GameData
         UserData.Instance = (UserData)DeserializeObject(data);
 
 		Debug.Log("player_gold_num = " + UserData.Instance.player_gold_num);
-		reader.Close();
-        fs.Close();
 	}
 
 } 
